@@ -1,0 +1,9 @@
+/// <summary>
+/// One cell of the curtain over the picture.
+/// </summary>
+[System.Serializable]
+public class CurtainCell
+{
+    public int index;
+    public bool isOpen;
+}

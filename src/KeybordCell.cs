@@ -1,0 +1,7 @@
+/// <summary>
+/// One key of the level's letter keyboard.
+/// </summary>
+[System.Serializable]
+public class KeybordCell
+{
+}
