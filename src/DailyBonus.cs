@@ -73,7 +73,8 @@ public class DailyBonus : MonoBehaviour
         }
         catch (System.Exception t)
         {
-
+            Debug.LogException(t);
+            DisabledBonusAvailable();
         }
     }
 

@@ -146,6 +146,11 @@ namespace UnityEngine
         public static void OpenURL(string url) => Console.WriteLine("open " + url);
     }
 
+    public static class Debug
+    {
+        public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
+    }
+
     public class WWW
     {
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
