@@ -47,7 +47,7 @@ public static class Program
         Style style = scene.AddComponent<Style>();
 
         MonoBehaviour[] scripts = { scene.AddComponent<Game>(), scene.AddComponent<Prices>(), style,
-            Set(scene.AddComponent<Params>(), "word", word, "сurtain", curtain, "crossPromoPanel", crossPromoPanel),
+            Set(scene.AddComponent<Params>(), "word", word, "curtain", curtain, "crossPromoPanel", crossPromoPanel),
             Set(scene.AddComponent<Audio>(), "source", scene.AddComponent<AudioSource>(), "clips", clips),
             answer, dailyBonus, toReward, share };
 

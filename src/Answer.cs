@@ -11,30 +11,30 @@ public class Answer : MonoBehaviour
     public GameObject image;
     public GameObject completedPanel;
 
-    private static Answer insance;
+    private static Answer instance;
 
-    public static Answer Instance { get => insance; }
+    public static Answer Instance { get => instance; }
 
     // Use this for initialization
     void Start()
     {
         // Each new instance replaces the shared one, unlike DailyBonus.
-        insance = this;
+        instance = this;
     }
 
     public void CheckAnswer()
     {
         GameObject word = Params.Instance.Word;
         Level level = Game.Instance.GetLevel();
-        string сurrectly = string.Empty;
+        string spelledWord = string.Empty;
 
         foreach (WordCell cell in level.wordCells)
         {
-            сurrectly += cell.letter;
+            spelledWord += cell.letter;
         }
 
         // Comparison ignores case, so "Cat" matches "CAT".
-        if (сurrectly.ToUpper() != level.currectAnswer.ToUpper())
+        if (spelledWord.ToUpper() != level.currectAnswer.ToUpper())
         {
             foreach (Transform wordColumn in word.transform)
                 foreach (Transform cell in wordColumn)
@@ -68,18 +68,18 @@ public class Answer : MonoBehaviour
 
 
 
-        GameObject сurtain = Params.Instance.Сurtain;
+        GameObject curtain = Params.Instance.Curtain;
 
         foreach (CurtainCell cell in level.curtainCells)
         {
             cell.isOpen = true;
             // Curtain children are hidden only when built; the saved state is still marked open.
-            if (сurtain.transform.childCount > 0)
-                сurtain.transform.GetChild(cell.index).transform.localScale = new Vector3(0, 0, 0);
+            if (curtain.transform.childCount > 0)
+                curtain.transform.GetChild(cell.index).transform.localScale = new Vector3(0, 0, 0);
         }
 
         // All letters count as open once the answer is right.
-        level.countOpenLetters = сurrectly.Length;
+        level.countOpenLetters = spelledWord.Length;
 
         Achievements.Instance.UpdateProgress(new int[] { 1, 4, 8 });
         Game.Instance.RewarForWin();

@@ -66,7 +66,7 @@ public class DailyBonus : MonoBehaviour
         {
             // The open panel blocks a rebuild, so this per-frame check fires at most once per
             // showing.
-            if (!dailyBonusPanel.activeSelf && bonusIsAvailable && !Game.Instance.ToDayIsRewarded && Game.Instance.InternetСonnected)
+            if (!dailyBonusPanel.activeSelf && bonusIsAvailable && !Game.Instance.ToDayIsRewarded && Game.Instance.InternetConnected)
             {
                 GiveReward();
             }

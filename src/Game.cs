@@ -44,7 +44,7 @@ public class Game : MonoBehaviour
     public int GameCurrency { get => gameData.userData.gameСurrency; }
     public bool ToDayIsRewarded { get => gameData.userData.lastRewardedDay == Today; }
     public bool CheckDateBonusBuyCell { get => gameData.userData.dateBonusBuyCell == Today; }
-    public bool InternetСonnected { get => Application.internetReachability != NetworkReachability.NotReachable; }
+    public bool InternetConnected { get => Application.internetReachability != NetworkReachability.NotReachable; }
     public string GetShareText { get => string.Format(Language.Instance.SHARE_TEXT, gameData.userData.currentLevel); }
 
     /// <summary>

@@ -10,7 +10,7 @@ public class Params : MonoBehaviour
     [SerializeField]
     private GameObject word;
     [SerializeField]
-    private GameObject сurtain;
+    private GameObject curtain;
     [SerializeField]
     private GameObject crossPromoPanel;
 
@@ -21,6 +21,6 @@ public class Params : MonoBehaviour
 
     public static Params Instance { get => instance; }
     public GameObject Word { get => word; }
-    public GameObject Сurtain { get => сurtain; }
+    public GameObject Curtain { get => curtain; }
     public GameObject CrossPromoPanel { get => crossPromoPanel; }
 }

@@ -95,7 +95,7 @@ public class GameTests : IDisposable
             + "level 1 complete True coins 15\ncells c/success a/success t/success\npanels completed True crosspromo True", output);
         Level level = Game.Instance.GetLevel();
         Assert.All(level.curtainCells, cell => Assert.True(cell.isOpen));
-        Assert.All(Params.Instance.Сurtain.transform.Cast<Transform>(), cell => Assert.Equal(0, cell.localScale.x));
+        Assert.All(Params.Instance.Curtain.transform.Cast<Transform>(), cell => Assert.Equal(0, cell.localScale.x));
         Assert.All(Params.Instance.Word.transform.GetChild(0).Cast<Transform>(), cell => Assert.False(cell.GetComponent<WordCellClick>().enabled));
         Assert.Equal(3, level.countOpenLetters);
         Assert.Equal(new[] { 1, 4, 8 }, Game.Instance.UserData.progressAcheivements.ConvertAll(item => item.id * item.progress));
