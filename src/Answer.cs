@@ -75,7 +75,7 @@ public class Answer : MonoBehaviour
             cell.isOpen = true;
             // Curtain children are hidden only when built; the saved state is still marked open.
             if (curtain.transform.childCount > 0)
-                curtain.transform.GetChild(cell.index).transform.localScale = new Vector3(0, 0, 0);
+                curtain.transform.GetChild(cell.index).localScale = new Vector3(0, 0, 0);
         }
 
         // All letters count as open once the answer is right.
@@ -93,7 +93,7 @@ public class Answer : MonoBehaviour
         // Nests level id, spend, language and cell count as keys so the event tree can be grouped
         // by each.
         AppMetrica.Instance.ReportEvent("image", new Dictionary<string, object>{
-            { $"{level.id.ToString()}",
+            { level.id.ToString(),
                 new Dictionary<string, object>{
                 { "level_complete", new Dictionary<string, object>
                     {
@@ -117,7 +117,7 @@ public class Answer : MonoBehaviour
             }
         });
         AppMetrica.Instance.ReportEvent("level", new Dictionary<string, object>{
-            { $"{level.level.ToString()}",
+            { level.level.ToString(),
                 new Dictionary<string, object>{
                 { "level_complete", new Dictionary<string, object>
                     {
