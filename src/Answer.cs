@@ -82,7 +82,7 @@ public class Answer : MonoBehaviour
         level.countOpenLetters = spelledWord.Length;
 
         Achievements.Instance.UpdateProgress(new int[] { 1, 4, 8 });
-        Game.Instance.RewarForWin();
+        Game.Instance.RewardForWin();
         Audio.PlaySound("Success");
 
         ImageObject.DeleteImage(level.image);

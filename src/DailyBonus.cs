@@ -46,7 +46,7 @@ public class DailyBonus : MonoBehaviour
             instance = this;
         }
 
-        Game.SetTextField(title, Language.Instance.TITLE_DAILI_BONUS);
+        Game.SetTextField(title, Language.Instance.TITLE_DAILY_BONUS);
         
         CheckBonusAvailable();
     }
@@ -81,10 +81,10 @@ public class DailyBonus : MonoBehaviour
     private void GiveReward()
     {
         // Old cells are cleared first, or each showing would add another full set of days.
-        Game.DestroyElments(gridDailyBonus.GetComponent<RectTransform>());
+        Game.DestroyElements(gridDailyBonus.GetComponent<RectTransform>());
         gridDailyBonus.GetComponent<AdaptiveGridLayoutGroup>().Scale();
 
-        int LastNumberReward = Game.Instance.LastNumberReward;
+        int lastNumberReward = Game.Instance.LastNumberReward;
         foreach (DailyReward reward in rewards)
         {
             GameObject obj = Instantiate(cellDay);
@@ -100,13 +100,13 @@ public class DailyBonus : MonoBehaviour
             bonusOpen.Find("Button Icon").gameObject.GetComponent<SpriteSwapper>().sprite4x = reward.Icon_4x;
 
             // Days up to the last claimed one show opened, the next day animates and becomes
-            // today's reward, later days stay closed. With LastNumberReward 2, day 3 is today's.
-            if (reward.Number <= LastNumberReward)
+            // today's reward, later days stay closed. With lastNumberReward 2, day 3 is today's.
+            if (reward.Number <= lastNumberReward)
             {
                 bonusClose.gameObject.SetActive(false);
                 bonusOpen.gameObject.SetActive(true);
             }
-            else if (reward.Number == LastNumberReward + 1)
+            else if (reward.Number == lastNumberReward + 1)
             {
                 obj.GetComponent<Animator>().enabled = true;
                 toDayReward = reward;

@@ -45,7 +45,7 @@ public class Game : MonoBehaviour
     public bool ToDayIsRewarded { get => gameData.userData.lastRewardedDay == Today; }
     public bool CheckDateBonusBuyCell { get => gameData.userData.dateBonusBuyCell == Today; }
     public bool InternetConnected { get => Application.internetReachability != NetworkReachability.NotReachable; }
-    public string GetShareText { get => string.Format(Language.Instance.SHARE_TEXT, gameData.userData.currentLevel); }
+    public string ShareText { get => string.Format(Language.Instance.SHARE_TEXT, gameData.userData.currentLevel); }
 
     /// <summary>
     /// Answers 0 once the last day was claimed, so the days begin again.
@@ -112,7 +112,7 @@ public class Game : MonoBehaviour
         }
     }
 
-    public void RewarForWin()
+    public void RewardForWin()
     {
         SetGameCurrency(GameCurrency + Prices.Instance.GetPrice("Win"), true);
     }
@@ -134,7 +134,7 @@ public class Game : MonoBehaviour
         field.GetComponent<Text>().text = text;
     }
 
-    public static void DestroyElments(RectTransform parent)
+    public static void DestroyElements(RectTransform parent)
     {
         foreach (Transform child in parent)
         {

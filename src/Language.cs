@@ -12,7 +12,7 @@ public class Language
 
     private bool IsRussian { get => UseLanguage == SystemLanguage.Russian; }
 
-    public string TITLE_DAILI_BONUS { get => IsRussian ? "Ежедневный бонус" : "Daily bonus"; }
+    public string TITLE_DAILY_BONUS { get => IsRussian ? "Ежедневный бонус" : "Daily bonus"; }
     public string TITLE_DAY { get => IsRussian ? "День" : "Day"; }
     public string SHARE_TEXT { get => IsRussian ? "Угадай слово по картинке уровня {0}!" : "Guess the word in the picture of level {0}!"; }
 }
